@@ -1,5 +1,4 @@
 using CQBClasses;
-using CQGlobal;
 
 namespace DaldaDex;
 

@@ -1,5 +1,4 @@
 using CQBClasses;
-using CQBClasses.Win;
 using DevExpress.Spreadsheet;
 using DevExpress.XtraSpreadsheet;
 using System;

@@ -581,7 +581,7 @@ namespace DaldaDex
 
                     if (!Resources.xGetByID(xResComps[Wcnt1].xResID, out CRes))
                     {
-                        xResComps.RemoveAll(p => p.xResID == xResComps[Wcnt1].xResID);
+                        xRC.xLstResQty.RemoveAll(p => p.xResID == xResComps[Wcnt1].xResID);
 
                         xSerialize();
 
@@ -849,7 +849,7 @@ namespace DaldaDex
         {
             try
             {
-                return true;
+                return mLst.Exists(p => p.xLstResQty.Exists(q => q.xResID == xCResID));
             }
             catch
             {

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Linq;
 using CQBClasses;
 using DevExpress.Spreadsheet;
-using DevExpress.Utils;
 using System;
 using System.Drawing;
 using System.Windows.Forms;

@@ -1604,12 +1604,21 @@ namespace DaldaDex
         {
             try
             {
+                // Each missing group gets a record with unit "-" and rate 0, named as in
+                // PTM_DemoProject.ReadResource; other IDs are named by the ID itself.
+                Dictionary<string, string> xNames = new Dictionary<string, string>() { { "101", "Materials" }, { "103", "Labour" },
+                    { "104", "Machinery" }, { "105", "Transport" }, { "106", "Services" }, { "107", "Rents and Other Costs" }, { "110", "Final Items" } };
+                bool xAdded = false;
                 for (int i = 0; i < xLstGroupID.Count; i++)
                 {
                     string xID = xLstGroupID[i];
 
-                   
+                    if (mLst.Exists(p => p.xID == xID)) { continue; }
+                    string xName = xNames.ContainsKey(xID) ? xNames[xID] : xID;
+                    mLst.Add(new Resource(xID, xID, xName, xName, "-", 0) { xSeqNo = xGetNewSeqNo() });
+                    xAdded = true;
                 }
+                if (xAdded) { xSerialize(); }
 
             }
             catch { }
@@ -1647,9 +1656,9 @@ namespace DaldaDex
         }
 
         /// <summary>
-        /// Group rows are not written; groups only set the output order. Commas are removed from
-        /// text fields rather than quoted, so each line splits into exactly six fields. Subgroup
-        /// rows leave unit and rate empty.
+        /// Each group row is written before its subgroups, so ReadFile takes them back. Commas are
+        /// removed from text fields rather than quoted, so each line splits into exactly six
+        /// fields. Group and subgroup rows leave unit and rate empty.
         /// </summary>
         public static bool IWriteToFileAll(string xFileName, bool xOpen)
         {
@@ -1664,6 +1673,7 @@ namespace DaldaDex
                 for (int i = 0; i < xLst3.Count; i++)
                 {
                     string xID3 = xLst3[i].xID;
+                    xSb.AppendLine(xID3 + "," + xLst3[i].xCode.Replace(",", "") + "," + xLst3[i].xName.Replace(",", "") + "," + xLst3[i].xDescription.Replace(",", "") + ",,");
                     var xLst6 = mLst.FindAll(p => p.xID.Length == 6 && p.xID.Substring(0, 3) == xID3).OrderBy(p => p.xSeqNo).ToList();
                     for (int x = 0; x < xLst6.Count; x++)
                     {
@@ -1711,6 +1721,12 @@ namespace DaldaDex
                 StringBuilder xSb = new StringBuilder();
                 xStr = "xID,ItemCode,ShortName,Description,Unit,Rate";
                 xSb.AppendLine(xStr);
+
+                Resource xGroup = mLst.Find(p => p.xID == xID3);
+                if (xGroup != null)
+                {
+                    xSb.AppendLine(xID3 + "," + xGroup.xCode.Replace(",", "") + "," + xGroup.xName.Replace(",", "") + "," + xGroup.xDescription.Replace(",", "") + ",,");
+                }
 
                 var xLst6 = mLst.FindAll(p => p.xID.Length == 6 && p.xID.Substring(0, 3) == xID3).OrderBy(p => p.xSeqNo).ToList();
                 for (int x = 0; x < xLst6.Count; x++)

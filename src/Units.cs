@@ -535,7 +535,7 @@ namespace DaldaDex
                     if (xInputStr == null) { break; }
                     // Plain comma split with no quote handling. Only the first three fields are
                     // used, and lines with fewer are skipped.
-                    xText = xInputStr.Split(",");
+                    xText = xInputStr.Split(',');
                     if (xText.Count() > 2)
                     {
                         xText[0] = xText[0].Replace("'", " ");

@@ -4,9 +4,8 @@ using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
-using DrareRel;
+using CQBClasses;
 using DevExpress.Spreadsheet;
-using DevExpress.Spreadsheet.Charts;
 using DevExpress.XtraSpreadsheet;
 
 namespace DaldaDex;
@@ -273,7 +272,7 @@ public partial class frmRAMain : Form
                         double num2 = xLst.FindAll((ResPCQty p) => p.xCResID == xT.xID).Select((ResPCQty p) => p.xCQuantity).Sum();
                         items2[2].Value = num2;
                         items2[3].Value = Units.xGetByID(xT.xUnitID).xName;
-                        double num3 = ResRates.xxGetResRate(xT.xID);
+                        double num3 = ResRates.xGetResRate(xT.xID);
                         items2[4].Value = num3;
                         // Unlike the detail view, this amount is not rounded.
                         items2[5].Value = num3 * num2;
@@ -628,7 +627,7 @@ public partial class frmRAMain : Form
                 return;
             }
 
-            Productions.MoveUpDown(TVProdBatches.SelectedNode.Name, SpShProduction, moveUp: false);
+            Productions.MoveUpDown(TVProdBatches.SelectedNode.Name, SpShProduction, MoveUp: false);
         }
         catch
         {
@@ -644,7 +643,7 @@ public partial class frmRAMain : Form
                 return;
             }
 
-            Productions.MoveUpDown(TVProdBatches.SelectedNode.Name, SpShProduction, moveUp: true);
+            Productions.MoveUpDown(TVProdBatches.SelectedNode.Name, SpShProduction, MoveUp: true);
         }
         catch
         {

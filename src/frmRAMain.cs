@@ -4,13 +4,10 @@ using System.ComponentModel;
 using System.Linq;
 using System.Windows.Forms;
 using CQBClasses;
-using CQDataClass;
 using System.IO;
 using DevExpress.Spreadsheet;
-using DevExpress.XtraSpreadsheet.Commands;
 using System.Windows.Forms.VisualStyles;
 using DevExpress.XtraSpreadsheet;
-using CQPrintLib;
 
 namespace DaldaDex
 {
@@ -881,6 +878,13 @@ namespace DaldaDex
 
         public void SpScComp_ClickHandler(object sender, EventArgs e)
         {
+            try
+            {
+                SpScComp.SaveDocumentAs();
+            }
+            catch
+            {
+            }
         }
 
         private void SpScComp_MouseClick(object sender, MouseEventArgs e)
@@ -1059,6 +1063,13 @@ namespace DaldaDex
 
         public void SpScRate_ClickHandler(object sender, EventArgs e)
         {
+            try
+            {
+                SpScRate.SaveDocumentAs();
+            }
+            catch
+            {
+            }
         }
 
         private void TVCompFactorsRes_AfterSelect(object sender, TreeViewEventArgs e)
