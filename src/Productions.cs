@@ -163,9 +163,9 @@ namespace DaldaDex
 
                 if (xLst.Count > 0) { xID6 = (Convert.ToInt32(xLst.Select(p => p.xID).OrderBy(p => p).Last()) + 1).ToString(); }
 
-                // The copy gets a new list, so removing lines from either batch leaves the other's
-                // list unchanged.
-                P = new Production(xID6.ToString(), xNewName, "-", xRef.xLstResQty.ToList());
+                // The copy gets a new list of new lines, so changing or removing lines in either
+                // batch leaves the other unchanged.
+                P = new Production(xID6.ToString(), xNewName, "-", xRef.xLstResQty.Select(p => new ResQty(p)).ToList());
 
                 mLst.Add(P);
                 xSerialize();
