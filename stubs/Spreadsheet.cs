@@ -35,7 +35,6 @@ namespace DevExpress.Spreadsheet
 
         public WorksheetCollection Worksheets { get; }
         public StyleCollection Styles { get; }
-        public bool IsUpdating => updateDepth > 0;
         public event EventHandler Changed;
 
         public void BeginUpdate() { updateDepth++; }
@@ -59,8 +58,6 @@ namespace DevExpress.Spreadsheet
         private Worksheet active;
 
         internal WorksheetCollection(Workbook book) { this.book = book; }
-
-        public int Count => sheets.Count;
 
         /// <summary>The sheet with this name (case-insensitive), or null.</summary>
         public Worksheet this[string name] =>
@@ -134,17 +131,14 @@ namespace DevExpress.Spreadsheet
         private CellValue(object data) { this.data = data; }
 
         public bool IsEmpty => data == null;
-        public bool IsText => data is string;
         public bool IsNumeric => data is double;
         public double NumericValue => data is double d ? d : 0;
-        public string TextValue => data as string;
 
         public override string ToString() => data is double d ? d.ToString() : (string)data ?? "";
 
         public static implicit operator CellValue(string text) => string.IsNullOrEmpty(text) ? Empty : new CellValue(text);
         public static implicit operator CellValue(double number) => new CellValue(number);
         public static implicit operator CellValue(int number) => new CellValue((double)number);
-        public static implicit operator CellValue(decimal number) => new CellValue((double)number);
     }
 
     /// <summary>Formatting stored on a cell, row, column, sheet or style. Null means "not set here".</summary>
