@@ -300,7 +300,7 @@ namespace DevExpress.Spreadsheet
             }
         }
 
-        /// <summary>Width in document units (a quarter pixel each); unset columns use DefaultColumnWidth.</summary>
+        /// <summary>Width in documents (1/300 inch each, so 300 is 96 px at 96 dpi); unset columns use DefaultColumnWidth.</summary>
         public double Width
         {
             get => Sheet.ColumnWidths.TryGetValue(LeftColumnIndex, out var w) ? w : Sheet.DefaultColumnWidth;
@@ -464,7 +464,19 @@ namespace DevExpress.Spreadsheet
         {
             if (HiddenColumns.Contains(col)) return 0;
             double w = ColumnWidths.TryGetValue(col, out var cw) ? cw : defaultColumnWidth;
-            return (int)Math.Round(w / 4);
+            return (int)Math.Round(w * ScreenDpi / 300);
+        }
+
+        private static float screenDpi;
+
+        /// <summary>The screen's horizontal resolution in dots per inch, read once.</summary>
+        private static float ScreenDpi
+        {
+            get
+            {
+                if (screenDpi <= 0) using (var g = Graphics.FromHwnd(IntPtr.Zero)) screenDpi = g.DpiX;
+                return screenDpi;
+            }
         }
 
         internal Look GetLook(int row, int col)
