@@ -26,7 +26,7 @@ public class CalcResQty
                     ResQty.xQuantity, 1));
             }
 
-            xRecursive(ref xLstDest);
+            if (!xRecursive(ref xLstDest)) { return new List<ResPCQty>(); }
             production.xLstPCResQty = xLstDest;
             Productions.xSerialize();
             return production.xLstPCResQty;
@@ -72,7 +72,7 @@ public class CalcResQty
             }
 
             // The 9999-row cap stops recursion even if compositions keep expanding.
-            if (xLstResQ.Exists(p => !p.xCalculated) && xLstResQ.Count < 9999) xRecursive(ref xLstResQ);
+            if (xLstResQ.Exists(p => !p.xCalculated) && xLstResQ.Count < 9999) return xRecursive(ref xLstResQ);
             return true;
         }
         catch
@@ -91,9 +91,9 @@ public class CalcResQty
                 return PID + "101";
             }
 
-            // The next ID is one above the highest existing child, e.g. 101102 gives 101103.
-            return (Convert.ToInt64(list.Select(p => p.xID).OrderByDescending(p => Convert.ToInt64(p)).First()) + 1)
-                .ToString();
+            // The next ID is one above the highest existing child, e.g. 101102 gives 101103. Only
+            // the child's own three digits are counted, so deep IDs need no 64-bit number.
+            return PID + (list.Select(p => Convert.ToInt32(p.xID.Substring(PID.Length))).Max() + 1).ToString();
         }
         catch
         {

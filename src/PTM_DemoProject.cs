@@ -731,8 +731,6 @@ namespace DaldaDex
                 xLstResComp.Add(new ResCompositionT("150", "101102119", "Default", "107104102", "Direct", 1));
                 xLstResComp.Add(new ResCompositionT("151", "104102910", "Default", "107102103", "Direct", 1));
                 xLstResComp.Add(new ResCompositionT("152", "104102910", "Default", "101121101", "Direct", 7));
-                xLstResComp.Add(new ResCompositionT("153", "104102910", "Default", "107102103", "Direct", 1));
-                xLstResComp.Add(new ResCompositionT("154", "104102910", "Default", "101121101", "Direct", 7));
                 // 104105101 merges three grader variants. Diesel is 10, 13 and 12, with rents
                 // 107102161, 107102140 and 107102141. The grader rows elsewhere name "GR-120K2",
                 // but only the ID survives.

@@ -25,7 +25,7 @@ namespace DaldaDex
                 string xFNmPath = CQBClasses.BaseVar.DataFolderName + "Production.cqd";
                 CQBClasses.BaseFunctions.xXmlSerialize(mLst, xFNmPath);
             }
-            catch (Exception) { }
+            catch (Exception ex) { MessageBox.Show(ex.Message); }
         }
 
         public static void xDeserialize()
@@ -33,14 +33,21 @@ namespace DaldaDex
             try
             {
                 string xFNmPath = CQBClasses.BaseVar.DataFolderName + "Production.cqd";
-                // A null result becomes an empty list. On an exception the previous list is kept.
+                // A null result becomes an empty list. On an exception the previous list is kept,
+                // and the unreadable file is copied to Production.cqd.bad so that the next save
+                // does not destroy it.
                 mLst = (List<Production>)CQBClasses.BaseFunctions.xXmlDeserialize(mLst, xFNmPath);
                 if (mLst == null)
                 {
                     mLst = new List<Production>();
                 }
             }
-            catch (Exception) { }
+            catch (Exception ex)
+            {
+                string xFNmPath = CQBClasses.BaseVar.DataFolderName + "Production.cqd";
+                try { System.IO.File.Copy(xFNmPath, xFNmPath + ".bad", true); } catch { }
+                MessageBox.Show(ex.Message + Environment.NewLine + "The file is kept as " + xFNmPath + ".bad");
+            }
         }
         #endregion
 
@@ -137,7 +144,7 @@ namespace DaldaDex
 
                 if (xLst.Count > 0) { xID6 = (Convert.ToInt32(xLst.Select(p => p.xID).OrderBy(p => p).Last()) + 1).ToString(); }
 
-                P = new Production(xID6.ToString(), xName, "-", new List<ResQty>());
+                P = new Production(xID6.ToString(), xName.Trim(), "-", new List<ResQty>());
 
                 mLst.Add(P);
                 xSerialize();
@@ -165,7 +172,7 @@ namespace DaldaDex
 
                 // The copy gets a new list of new lines, so changing or removing lines in either
                 // batch leaves the other unchanged.
-                P = new Production(xID6.ToString(), xNewName, "-", xRef.xLstResQty.Select(p => new ResQty(p)).ToList());
+                P = new Production(xID6.ToString(), xNewName.Trim(), "-", xRef.xLstResQty.Select(p => new ResQty(p)).ToList());
 
                 mLst.Add(P);
                 xSerialize();

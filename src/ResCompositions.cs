@@ -18,7 +18,7 @@ namespace DaldaDex
         private static List<ResComposition> mLst = new List<ResComposition>();
 
         /// <summary>
-        /// Write failures are swallowed, so callers get no signal that the file was not saved.
+        /// A write failure is shown in a message, so the user knows the file was not saved.
         /// </summary>
         internal static void xSerialize()
         {
@@ -28,14 +28,16 @@ namespace DaldaDex
 
                 BaseFunctions.xXmlSerialize(mLst, Path);
             }
-            catch
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.Message);
             }
         }
 
         /// <summary>
         /// A null result becomes an empty list. On an exception the previous contents of mLst are
-        /// kept.
+        /// kept, the unreadable file is copied to ResComp.XML.bad so that the next save does not
+        /// destroy it, and the error is shown.
         /// </summary>
         public static void xDeserialize()
         {
@@ -52,7 +54,9 @@ namespace DaldaDex
             }
             catch (Exception ex)
             {
-                string Path = ex.Message;
+                string Path = BaseVar.DataFolderName + "ResComp.XML";
+                try { File.Copy(Path, Path + ".bad", true); } catch { }
+                MessageBox.Show(ex.Message + Environment.NewLine + "The file is kept as " + Path + ".bad");
             }
         }
 
@@ -86,6 +90,12 @@ namespace DaldaDex
                 if (xPResID == xCResID)
                 {
                     MessageBox.Show("Parent resource and Child Resource can not be same.", "-", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    return false;
+                }
+
+                if (CircularRefDetected(xPResID, xCResID))
+                {
+                    MessageBox.Show("Child Resource contains the Parent resource in its composition.", "-", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     return false;
                 }
 
@@ -248,7 +258,8 @@ namespace DaldaDex
 
         /// <summary>
         /// Each target's existing composition is removed and replaced with the source's children
-        /// and quantities. A missing source leaves everything unchanged.
+        /// and quantities. A missing source leaves everything unchanged. A target that one of the
+        /// source's children contains is skipped with a message, as it would contain itself.
         /// </summary>
         public static void xCopyToMultiple(string xCopyFromResID, List<string> xLstCopyToResID)
         {
@@ -263,6 +274,12 @@ namespace DaldaDex
 
                 for (int J = 0; J < xLstCopyToResID.Count; ++J)
                 {
+                    if (xRC.xLstResQty.Exists(p => CircularRefDetected(xLstCopyToResID[J], p.xResID)))
+                    {
+                        MessageBox.Show("Not copied to " + Resources.xGetNameFromID(xLstCopyToResID[J]) + " : the composition contains it.");
+                        continue;
+                    }
+
                     mLst.RemoveAll(p => p.xPResID == xLstCopyToResID[J]);
 
                     // Called after RemoveAll on each pass, so successive targets get rising
@@ -440,8 +457,10 @@ namespace DaldaDex
 
                 xSerialize();
             }
-            catch
-            { }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message);
+            }
             finally
             {
                 // Runs on the early returns as well, so BeginUpdate is always matched.

@@ -7,7 +7,7 @@ namespace DaldaDex {
         public static string mResID;
 
         /// <summary>
-        /// Any exception while saving is swallowed, so a failed write gives no message.
+        /// A failed write is shown in a message.
         /// </summary>
         internal static void xSerialize()
         {
@@ -16,7 +16,7 @@ namespace DaldaDex {
                 string tFile = CQBClasses.BaseVar.DataFolderName + "ResQty.cqd";
                 CQBClasses.BaseFunctions.xXmlSerialize(mLst, tFile);
             }
-            catch { }
+            catch (System.Exception ex) { MessageBox.Show(ex.Message); }
         }
 
         public static void xDeserialize()

@@ -28,7 +28,7 @@ namespace DaldaDex
         /// </summary>
         private static List<Resource> mLst = new List<Resource>();
         /// <summary>
-        /// Write failures are swallowed, so a failed save leaves no trace.
+        /// A write failure is shown in a message, so the user knows the file was not saved.
         /// </summary>
         internal static void xSerialize()
         {
@@ -37,11 +37,13 @@ namespace DaldaDex
                 string xFileName = BaseVar.DataFolderName + "Resources.XML";
                 BaseFunctions.xXmlSerialize(mLst, xFileName);
             }
-            catch { }
+            catch (Exception ex) { MessageBox.Show(ex.Message); }
         }
 
         /// <summary>
-        /// A failed read leaves the previous list in place. A null result becomes an empty list.
+        /// A failed read leaves the previous list in place, copies the unreadable file to
+        /// Resources.XML.bad so that the next save does not destroy it, and shows the error. A null
+        /// result becomes an empty list.
         /// </summary>
         public static void xDeserialize()
         {
@@ -55,7 +57,12 @@ namespace DaldaDex
                 }
                 xCheckGroup(new List<string>() { "101", "102", "103", "104", "105", "106", "107", "108", "109" });
             }
-            catch (Exception) { }
+            catch (Exception ex)
+            {
+                string xFileName = BaseVar.DataFolderName + "Resources.XML";
+                try { File.Copy(xFileName, xFileName + ".bad", true); } catch { }
+                MessageBox.Show(ex.Message + Environment.NewLine + "The file is kept as " + xFileName + ".bad");
+            }
 
         }
 
@@ -919,7 +926,7 @@ namespace DaldaDex
                 xSerialize();
 
             }
-            catch { return; }
+            catch (Exception ex) { MessageBox.Show(ex.Message); return; }
             finally
             {
                 // Runs on the early returns too, so every BeginUpdate is paired.
@@ -1347,7 +1354,8 @@ namespace DaldaDex
 
         /// <summary>
         /// Reads the active sheet: column 0 is the resource ID, column 3 the rate. Rows with a
-        /// blank ID, a blank rate or an unknown ID are skipped silently.
+        /// blank ID, a blank rate or an unknown ID are skipped silently. An invalid rate reloads the
+        /// saved catalogue, so rates changed above it are neither kept nor saved.
         /// </summary>
         public static void xSaveRate(IWorkbook xWB)
         {
@@ -1361,7 +1369,7 @@ namespace DaldaDex
                 {
                     string xResID;
                     if (xWS[i, 0].Value == null || xWS[i, 0].Value.ToString() == "") { continue; }
-                    if (xWS[i, 3].Value == null) { continue; }
+                    if (xWS[i, 3].Value == null || xWS[i, 3].Value.IsEmpty) { continue; }
 
                     xResID = xWS[i, 0].Value.ToString();
 
@@ -1374,6 +1382,7 @@ namespace DaldaDex
                     // the file write below.
                     if (!double.TryParse(xWS[i, 3].Value.ToString(), out xRate) || xRate < 0)
                     {
+                        xDeserialize();
                         MessageBox.Show("Invalid Rate");
                         return;
                     }
@@ -1387,7 +1396,7 @@ namespace DaldaDex
                 xSerialize();
             
             }
-            catch { }
+            catch (Exception ex) { MessageBox.Show(ex.Message); }
         }
 
         /// <summary>
@@ -1790,11 +1799,11 @@ namespace DaldaDex
                     return false;
                 }
 
-                StreamReader xStrRdr = new StreamReader(xFileName);
+                // The reader is closed however the import ends.
+                using StreamReader xStrRdr = new StreamReader(xFileName);
                 string xRead;
-                // The list is cleared before reading. Accepted rows collect in xItems and join
-                // mLst only after the last line.
-                mLst.Clear();
+                // Accepted rows collect in xItems and replace mLst only after the last line, so an
+                // aborted import leaves the catalogue as it was.
                 xStrRdr.ReadLine();
                 do
                 {
@@ -1830,7 +1839,7 @@ namespace DaldaDex
                             //1. Add Group
                             if (xID.Length == 3)
                             {
-                                if (IValidationReadFile(xID, xCode, xName, xBillUnit, xRate, out xErr))
+                                if (IValidationReadFile(xItems, xID, xCode, xName, xBillUnit, xRate, out xErr))
                                 {
                                     Resource xItem = new Resource();
                                     xItem.xID = xID;
@@ -1855,7 +1864,7 @@ namespace DaldaDex
                             //2. Sub Group
                             else if (xID.Length == 6 && xItems.Exists(p => p.xID.Length == 3 && p.xID == xID.Substring(0, 3)))
                             {
-                                if (IValidationReadFile(xID, xCode, xName, xBillUnit, xRate, out xErr))
+                                if (IValidationReadFile(xItems, xID, xCode, xName, xBillUnit, xRate, out xErr))
                                 {
                                     Resource xItem = new Resource();
                                     xItem.xID = xID;
@@ -1877,7 +1886,7 @@ namespace DaldaDex
                             //3. Resource
                             else if (xID.Length == 9 && xItems.Exists(p => p.xID.Length == 6 && p.xID == xID.Substring(0, 6)))
                             {
-                                if (IValidationReadFile(xID, xCode, xName, xBillUnit, xRate, out xErr))
+                                if (IValidationReadFile(xItems, xID, xCode, xName, xBillUnit, xRate, out xErr))
                                 {
 
                                     Resource xItem = new Resource();
@@ -1909,6 +1918,7 @@ namespace DaldaDex
                     }
                 } while (xRead != null);
                 xStrRdr.Close();
+                mLst.Clear();
                 mLst.AddRange(xItems);
                 xSerialize();
                 return true;
@@ -1921,27 +1931,27 @@ namespace DaldaDex
 
         }
         /// <summary>
-        /// Codes must be unique, case-sensitive, across all levels. For 3- and 6-character IDs the
-        /// name is checked against subgroups of the same group; for items, against items of the
-        /// same subgroup. Items also need a numeric rate and a known unit name. Any other length is
-        /// rejected.
+        /// Checks a row against the rows accepted so far, xLst. Codes must be unique,
+        /// case-sensitive, across all levels. For 3- and 6-character IDs the name is checked against
+        /// subgroups of the same group; for items, against items of the same subgroup. Items also
+        /// need a numeric rate and a known unit name. Any other length is rejected.
         /// </summary>
-        private static bool IValidationReadFile(string xID, string xItemCode, string xShortName, string xUnit, string xRate, out string xError)
+        private static bool IValidationReadFile(List<Resource> xLst, string xID, string xItemCode, string xShortName, string xUnit, string xRate, out string xError)
         {
             xError = "";
             try
             {
 
-                if (mLst.Exists(p => p.xID == xID)) { xError = "Id Repeated"; return false; }
+                if (xLst.Exists(p => p.xID == xID)) { xError = "Id Repeated"; return false; }
 
                 if (xID.Length == 3)
                 {
-                    if (mLst.Exists(p => p.xCode == xItemCode))
+                    if (xLst.Exists(p => p.xCode == xItemCode))
                     {
                         xError = "Item Code Repeated";
                         return false;
                     }
-                    else if (mLst.Exists(p => p.xID.Length == 6 && p.xID.Substring(0, 3) == xID.Substring(0, 3) && p.xName == xShortName))
+                    else if (xLst.Exists(p => p.xID.Length == 6 && p.xID.Substring(0, 3) == xID.Substring(0, 3) && p.xName == xShortName))
                     {
                         xError = "Item Name Repeated";
                         return false;
@@ -1954,12 +1964,12 @@ namespace DaldaDex
                 }
                 else if (xID.Length == 6)
                 {
-                    if (mLst.Exists(p => p.xCode == xItemCode))
+                    if (xLst.Exists(p => p.xCode == xItemCode))
                     {
                         xError = "Item Code Repeated";
                         return false;
                     }
-                    else if (mLst.Exists(p => p.xID.Length == 6 && p.xID.Substring(0, 3) == xID.Substring(0, 3) && p.xName == xShortName))
+                    else if (xLst.Exists(p => p.xID.Length == 6 && p.xID.Substring(0, 3) == xID.Substring(0, 3) && p.xName == xShortName))
                     {
                         xError = "Item Name Repeated";
                         return false;
@@ -1974,12 +1984,12 @@ namespace DaldaDex
 
                 else if (xID.Length == 9)
                 {
-                    if (mLst.Exists(p => p.xCode == xItemCode))
+                    if (xLst.Exists(p => p.xCode == xItemCode))
                     {
                         xError = "Item Short Code Repeated";
                         return false;
                     }
-                    else if (mLst.Exists(p => p.xID.Length == 9 && p.xID.Substring(0, 6) == xID.Substring(0, 6) && p.xName == xShortName))
+                    else if (xLst.Exists(p => p.xID.Length == 9 && p.xID.Substring(0, 6) == xID.Substring(0, 6) && p.xName == xShortName))
                     {
                         xError = "Item Name Repeated, In The Same SubGroup";
                         return false;

@@ -17,13 +17,13 @@ namespace DaldaDex
         static List<Unit> mLst = new List<Unit>();
         internal static void xSerialize()
         {
-            // Errors are swallowed, so a failed save is not reported.
+            // A failed save is shown in a message.
             try
             {
                 string xFileName = BaseVar.DataFolderName + "Units.XML";
                 BaseFunctions.xXmlSerialize(mLst, xFileName);
             }
-            catch { }
+            catch (Exception ex) { MessageBox.Show(ex.Message); }
         }
         public static void xDeserialize()
         {
@@ -42,16 +42,23 @@ namespace DaldaDex
                     xLoadDefault();
                 }
             }
-            catch { }
+            catch (Exception ex)
+            {
+                // The unreadable file is kept as Units.XML.bad, so the next save does not destroy
+                // it.
+                string xFileName = BaseVar.DataFolderName + "Units.XML";
+                try { File.Copy(xFileName, xFileName + ".bad", true); } catch { }
+                MessageBox.Show(ex.Message + Environment.NewLine + "The file is kept as " + xFileName + ".bad");
+            }
         }
         static string xGetNewID3()
         {
             try
             {
                 // Takes the numeric maximum plus one, e.g. categories 100 to 131 give "132"; with
-                // no categories the result is "101". A non-numeric three-character ID makes the
-                // conversion throw, and the result is then an empty string.
-                var xLst3 = mLst.FindAll(p => p.xID.Length == 3).OrderByDescending(p => Convert.ToInt32(p.xID)).ToList();
+                // no numeric categories the result is "101". Non-numeric three-character IDs, which
+                // the sheet and the file import let in, are passed over.
+                var xLst3 = mLst.FindAll(p => p.xID.Length == 3 && p.xID.All(char.IsDigit)).OrderByDescending(p => Convert.ToInt32(p.xID)).ToList();
                 if (xLst3.Count == 0) { return "101"; }
                 return Convert.ToString(Convert.ToInt32(xLst3[0].xID) + 1);
             }
@@ -62,8 +69,9 @@ namespace DaldaDex
             try
             {
                 // All IDs here are six digits sharing a prefix, so string order matches numeric
-                // order. For example, "103" with units up to "103105" gives "103106".
-                var xLst6 = mLst.FindAll(p => p.xID.Length == 6 && p.xID.Substring(0, 3) == xID3).OrderByDescending(p => p.xID).ToList();
+                // order. For example, "103" with units up to "103105" gives "103106". Non-numeric
+                // IDs are passed over.
+                var xLst6 = mLst.FindAll(p => p.xID.Length == 6 && p.xID.Substring(0, 3) == xID3 && p.xID.All(char.IsDigit)).OrderByDescending(p => p.xID).ToList();
                 if (xLst6.Count == 0) { return xID3 + "101"; }
                 return Convert.ToString(Convert.ToInt32(xLst6[0].xID) + 1);
             }
@@ -224,7 +232,7 @@ namespace DaldaDex
                 if (!xValidationAdd(txtName.Text)) { return; }
                 // A blank description takes the name.
                 if (txtDesc.Text == "") { txtDesc.Text = txtName.Text; }
-                string xID = xAdd3(txtName.Text, txtDesc.Text);
+                string xID = xAdd3(txtName.Text.Trim(), txtDesc.Text);
                 // Tree node keys are IDs, so the new category is found by the returned ID after
                 // the rebuild.
                 xPopTV(TV);
@@ -429,7 +437,7 @@ namespace DaldaDex
                 mLst = xLst;
                 xSerialize();
             }
-            catch { }
+            catch (Exception ex) { MessageBox.Show(ex.Message); }
             finally { SpSh.EndUpdate(); }
         }
         public static void xPopInRev(TreeView TV, TextBox txtName, TextBox txtDescription)
@@ -533,9 +541,9 @@ namespace DaldaDex
                 {
                     xInputStr = xStreamReader.ReadLine();
                     if (xInputStr == null) { break; }
-                    // Plain comma split with no quote handling. Only the first three fields are
-                    // used, and lines with fewer are skipped.
-                    xText = xInputStr.Split(',');
+                    // Commas inside a quoted field belong to the field, as xWriteToFile writes
+                    // them. Only the first three fields are used, and lines with fewer are skipped.
+                    xText = xCsvSplit(xInputStr);
                     if (xText.Count() > 2)
                     {
                         xText[0] = xText[0].Replace("'", " ");
@@ -568,6 +576,35 @@ namespace DaldaDex
                 return false;
             }
         }
+        /// <summary>
+        /// A field holding a comma or a quote is written in quotes, inner quotes doubled.
+        /// </summary>
+        static string xCsvField(string xText)
+        {
+            if (!xText.Contains(",") && !xText.Contains("\"")) { return xText; }
+            return "\"" + xText.Replace("\"", "\"\"") + "\"";
+        }
+        /// <summary>
+        /// Splits a line on the commas outside quotes. A field opening with a quote runs to its
+        /// closing quote, and a doubled quote inside it is one quote.
+        /// </summary>
+        static string[] xCsvSplit(string xLine)
+        {
+            List<string> xFields = new List<string>();
+            StringBuilder xField = new StringBuilder();
+            bool xQuoted = false;
+            for (int i = 0; i < xLine.Length; i++)
+            {
+                char xChar = xLine[i];
+                if (xQuoted && xChar == '"' && i + 1 < xLine.Length && xLine[i + 1] == '"') { xField.Append('"'); i++; }
+                else if (xQuoted && xChar == '"') { xQuoted = false; }
+                else if (!xQuoted && xChar == '"' && xField.Length == 0) { xQuoted = true; }
+                else if (!xQuoted && xChar == ',') { xFields.Add(xField.ToString()); xField.Clear(); }
+                else { xField.Append(xChar); }
+            }
+            xFields.Add(xField.ToString());
+            return xFields.ToArray();
+        }
         public static bool xWriteToFile(string xFileName, bool xOpen)
         {
             try
@@ -583,14 +620,14 @@ namespace DaldaDex
                 {
                     for (int xRow03 = 0; xRow03 < xLst3.Count; xRow03++)
                     {
-                        // Fields are joined without quoting; xReadFromFile splits on every comma
-                        // in the same way.
-                        xLine = xLst3[xRow03].xID + "," + xLst3[xRow03].xName + "," + xLst3[xRow03].xDescription;
+                        // A name or description with a comma is quoted, and xReadFromFile keeps
+                        // it whole.
+                        xLine = xLst3[xRow03].xID + "," + xCsvField(xLst3[xRow03].xName) + "," + xCsvField(xLst3[xRow03].xDescription);
                         xStrB.AppendLine(xLine);
                         var xLst6 = mLst.FindAll(p => p.xID.Length == 6 && p.xID.Substring(0, 3) == xLst3[xRow03].xID).OrderBy(p => p.xID).ToList();
                         for (int xRow6 = 0; xRow6 < xLst6.Count; xRow6++)
                         {
-                            xLine = xLst6[xRow6].xID + "," + xLst6[xRow6].xName + "," + xLst6[xRow6].xDescription;
+                            xLine = xLst6[xRow6].xID + "," + xCsvField(xLst6[xRow6].xName) + "," + xCsvField(xLst6[xRow6].xDescription);
                             xStrB.AppendLine(xLine);
                         }
                     }

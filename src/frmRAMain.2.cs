@@ -410,8 +410,9 @@ public partial class frmRAMain : Form
                 ResCompositions.xSaveSpSh(SpShTextEdit);
             }
         }
-        catch
+        catch (Exception ex)
         {
+            MessageBox.Show(ex.Message);
         }
     }
 
@@ -889,7 +890,7 @@ public partial class frmRAMain : Form
                 TreeNode treeNode =
                     TVCompCRes.Nodes[text.Substring(0, 3)].Nodes[text.Substring(0, 6)].Nodes[text];
 
-                if (items[5].Value != null)
+                if (!items[5].Value.IsEmpty)
                 {
                     TVCompCRes.SelectedNode = treeNode;
                     return;

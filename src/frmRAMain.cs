@@ -1039,8 +1039,9 @@ namespace DaldaDex
                 Resources.xSaveRate(SpScRate.Document);
 
             }
-            catch
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.Message);
             }
             finally
             {

@@ -158,6 +158,26 @@ namespace DaldaDex.Tests
         }
 
         [Fact]
+        public void ADeepCompositionGivesEveryRowItsOwnIdAndTheDetailsReachTheLastLevel()
+        {
+            // Eight levels, each holding the next level and Sand; the last holds Sand and Cement.
+            TestData.Tiny();
+            List<Resource> xLevels = Enumerable.Range(1, 8).Select(i => new Resource("110101" + (110 + i), "L" + i, "Level " + i, "Level " + i, "121101", 0)).ToList();
+            Resources.AddRange(Resources.xGetListAll().Concat(xLevels).ToList());
+            for (int i = 0; i < 7; i++) { ResCompositions.xAdd(xLevels[i].xID, xLevels[i + 1].xID, 1); ResCompositions.xAdd(xLevels[i].xID, Sand, 1); }
+            ResCompositions.xAdd(xLevels[7].xID, Sand, 1);
+            ResCompositions.xAdd(xLevels[7].xID, Cement, 1);
+            string xBatchID = Productions.AddBatch("Deep");
+            Productions.AddRes(xBatchID, xLevels[0].xID, "1");
+
+            List<ResPCQty> xLst = CalcResQty.Calculate(xBatchID);
+
+            Assert.Equal(17, xLst.Count);
+            Assert.Equal(17, xLst.Select(p => p.xID).Where(p => p != "").Distinct().Count());
+            ResReq("PopResReqInDetail", xBatchID, xWS => Assert.Equal("Cement", xWS.Rows[xWS.GetUsedRange().BottomRowIndex][1].DisplayText));
+        }
+
+        [Fact]
         public void HandWorkedBatchGivesTheSameDetailsSummaryAndBatchTotal()
         {
             string xBatchID = HandBatch();

@@ -100,6 +100,7 @@ namespace DaldaDex.Tests
         {
             string xFolder = TestData.NewFolder();
             Units.xAdd3("Energy", "Energy use");
+            Units.xAdd6("121", "Bag, 50 Kg", "Cement bag, \"50 Kg\", sealed");
             List<string> xBefore = Units.xGetList().Select(p => p.xID + "|" + p.xName + "|" + p.xDescription).OrderBy(p => p).ToList();
 
             Assert.True(Units.xWriteToFile(xFolder + "Units.csv", false));
