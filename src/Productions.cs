@@ -33,9 +33,8 @@ namespace DaldaDex
             try
             {
                 string xFNmPath = CQBClasses.BaseVar.DataFolderName + "Production.cqd";
-                // A null result becomes an empty list. On an exception the previous list is kept,
-                // and the unreadable file is copied to Production.cqd.bad so that the next save
-                // does not destroy it.
+                // A null result becomes an empty list. On an exception the previous list is kept;
+                // xXmlDeserialize has kept the unreadable file as Production.cqd.bad.
                 mLst = (List<Production>)CQBClasses.BaseFunctions.xXmlDeserialize(mLst, xFNmPath);
                 if (mLst == null)
                 {
@@ -44,9 +43,7 @@ namespace DaldaDex
             }
             catch (Exception ex)
             {
-                string xFNmPath = CQBClasses.BaseVar.DataFolderName + "Production.cqd";
-                try { System.IO.File.Copy(xFNmPath, xFNmPath + ".bad", true); } catch { }
-                MessageBox.Show(ex.Message + Environment.NewLine + "The file is kept as " + xFNmPath + ".bad");
+                MessageBox.Show(ex.Message + Environment.NewLine + "The file is kept as " + CQBClasses.BaseVar.DataFolderName + "Production.cqd.bad");
             }
         }
         #endregion

@@ -36,8 +36,8 @@ namespace DaldaDex
 
         /// <summary>
         /// A null result becomes an empty list. On an exception the previous contents of mLst are
-        /// kept, the unreadable file is copied to ResComp.XML.bad so that the next save does not
-        /// destroy it, and the error is shown.
+        /// kept and the error is shown; xXmlDeserialize has kept the unreadable file as
+        /// ResComp.XML.bad.
         /// </summary>
         public static void xDeserialize()
         {
@@ -54,9 +54,7 @@ namespace DaldaDex
             }
             catch (Exception ex)
             {
-                string Path = BaseVar.DataFolderName + "ResComp.XML";
-                try { File.Copy(Path, Path + ".bad", true); } catch { }
-                MessageBox.Show(ex.Message + Environment.NewLine + "The file is kept as " + Path + ".bad");
+                MessageBox.Show(ex.Message + Environment.NewLine + "The file is kept as " + BaseVar.DataFolderName + "ResComp.XML.bad");
             }
         }
 

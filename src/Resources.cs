@@ -41,9 +41,8 @@ namespace DaldaDex
         }
 
         /// <summary>
-        /// A failed read leaves the previous list in place, copies the unreadable file to
-        /// Resources.XML.bad so that the next save does not destroy it, and shows the error. A null
-        /// result becomes an empty list.
+        /// A failed read leaves the previous list in place and shows the error; xXmlDeserialize has
+        /// kept the unreadable file as Resources.XML.bad. A null result becomes an empty list.
         /// </summary>
         public static void xDeserialize()
         {
@@ -59,9 +58,7 @@ namespace DaldaDex
             }
             catch (Exception ex)
             {
-                string xFileName = BaseVar.DataFolderName + "Resources.XML";
-                try { File.Copy(xFileName, xFileName + ".bad", true); } catch { }
-                MessageBox.Show(ex.Message + Environment.NewLine + "The file is kept as " + xFileName + ".bad");
+                MessageBox.Show(ex.Message + Environment.NewLine + "The file is kept as " + BaseVar.DataFolderName + "Resources.XML.bad");
             }
 
         }

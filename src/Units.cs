@@ -44,11 +44,8 @@ namespace DaldaDex
             }
             catch (Exception ex)
             {
-                // The unreadable file is kept as Units.XML.bad, so the next save does not destroy
-                // it.
-                string xFileName = BaseVar.DataFolderName + "Units.XML";
-                try { File.Copy(xFileName, xFileName + ".bad", true); } catch { }
-                MessageBox.Show(ex.Message + Environment.NewLine + "The file is kept as " + xFileName + ".bad");
+                // xXmlDeserialize has kept the unreadable file as Units.XML.bad.
+                MessageBox.Show(ex.Message + Environment.NewLine + "The file is kept as " + BaseVar.DataFolderName + "Units.XML.bad");
             }
         }
         static string xGetNewID3()

@@ -43,15 +43,25 @@ namespace CQBClasses
         }
 
         /// <summary>
-        /// Reads the file as the passed object's type; null where there is no file.
+        /// Reads the file as the passed object's type; null where there is no file. A file that
+        /// cannot be read is copied to the same name plus ".bad" before the error is passed on, so
+        /// the next save does not destroy it.
         /// </summary>
         public static object xXmlDeserialize(object xObject, string xFileName)
         {
             if (xObject == null || !File.Exists(xFileName)) { return null; }
             XmlSerializer xSerializer = new XmlSerializer(xObject.GetType());
-            using (StreamReader xReader = new StreamReader(xFileName))
+            try
             {
-                return xSerializer.Deserialize(xReader);
+                using (StreamReader xReader = new StreamReader(xFileName))
+                {
+                    return xSerializer.Deserialize(xReader);
+                }
+            }
+            catch
+            {
+                File.Copy(xFileName, xFileName + ".bad", true);
+                throw;
             }
         }
 
