@@ -43,7 +43,7 @@ namespace DaldaDex
             }
             catch (Exception ex)
             {
-                MessageBox.Show(ex.Message + Environment.NewLine + "The file is kept as " + CQBClasses.BaseVar.DataFolderName + "Production.cqd.bad");
+                MessageBox.Show(ex.Message);
             }
         }
         #endregion

@@ -54,7 +54,7 @@ namespace DaldaDex
             }
             catch (Exception ex)
             {
-                MessageBox.Show(ex.Message + Environment.NewLine + "The file is kept as " + BaseVar.DataFolderName + "ResComp.XML.bad");
+                MessageBox.Show(ex.Message);
             }
         }
 

@@ -58,7 +58,7 @@ namespace DaldaDex
             }
             catch (Exception ex)
             {
-                MessageBox.Show(ex.Message + Environment.NewLine + "The file is kept as " + BaseVar.DataFolderName + "Resources.XML.bad");
+                MessageBox.Show(ex.Message);
             }
 
         }

@@ -45,7 +45,7 @@ namespace DaldaDex
             catch (Exception ex)
             {
                 // xXmlDeserialize has kept the unreadable file as Units.XML.bad.
-                MessageBox.Show(ex.Message + Environment.NewLine + "The file is kept as " + BaseVar.DataFolderName + "Units.XML.bad");
+                MessageBox.Show(ex.Message);
             }
         }
         static string xGetNewID3()

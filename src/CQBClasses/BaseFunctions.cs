@@ -44,8 +44,8 @@ namespace CQBClasses
 
         /// <summary>
         /// Reads the file as the passed object's type; null where there is no file. A file that
-        /// cannot be read is copied to the same name plus ".bad" before the error is passed on, so
-        /// the next save does not destroy it.
+        /// cannot be read is copied to the same name plus ".bad", so the next save does not destroy
+        /// it, and the error passed on names the copy.
         /// </summary>
         public static object xXmlDeserialize(object xObject, string xFileName)
         {
@@ -58,10 +58,10 @@ namespace CQBClasses
                     return xSerializer.Deserialize(xReader);
                 }
             }
-            catch
+            catch (Exception ex)
             {
                 File.Copy(xFileName, xFileName + ".bad", true);
-                throw;
+                throw new InvalidDataException(ex.Message + Environment.NewLine + "The file is kept as " + xFileName + ".bad", ex);
             }
         }
 
