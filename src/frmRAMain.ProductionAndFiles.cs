@@ -102,16 +102,16 @@ public partial class frmRAMain : Form
             SpShResReq.ActiveWorksheet.GetUsedRange().Clear();
             // Top-level entries are the ones with three-character IDs; each starts a recursive
             // walk.
-            List<string> xProds = xLstPCResQty.FindAll((ResPCQty p) => p.xID.Length == 3).Select((ResPCQty p) => p.xID)
+            List<string> xProds = xLstPCResQty.FindAll(p => p.xID.Length == 3).Select(p => p.xID)
                 .ToList();
-            Row items = SpShResReq.ActiveWorksheet.Rows[0];
-            items.Font.Bold = true;
-            items[1].Value = "Name";
-            items[2].Value = "MF";
-            items[3].Value = "Quantity";
-            items[4].Value = "Unit";
-            items[5].Value = "Rate";
-            items[6].Value = "Amount";
+            Row xRow = SpShResReq.ActiveWorksheet.Rows[0];
+            xRow.Font.Bold = true;
+            xRow[1].Value = "Name";
+            xRow[2].Value = "MF";
+            xRow[3].Value = "Quantity";
+            xRow[4].Value = "Unit";
+            xRow[5].Value = "Rate";
+            xRow[6].Value = "Amount";
             // Starts at -1 because each header step adds two, putting the first block on row 1.
             int xRowNo = -1;
             for (int i = 0; i < xProds.Count; i++)
@@ -146,22 +146,22 @@ public partial class frmRAMain : Form
     {
         try
         {
-            ResPCQty xT1 = xLst.Find((ResPCQty p) => p.xID == xID);
-            if (xT1 == null)
+            ResPCQty xPCResQty = xLst.Find(p => p.xID == xID);
+            if (xPCResQty == null)
             {
                 return;
             }
 
-            Resource xT2 = new();
-            if (!Resources.xGetByID(xT1.xCResID, out xT2))
+            Resource xRes = new();
+            if (!Resources.xGetByID(xPCResQty.xCResID, out xRes))
             {
                 return;
             }
 
             // Direct children only: an ID exactly three characters longer that starts with this
             // ID, e.g. "ABC" matches "ABCDEF" but not "ABCDEFGHI".
-            List<ResPCQty> list = xLst.FindAll((ResPCQty p) => p.xID.Length == xID.Length + 3 && p.xID.Substring(0, xID.Length) == xID);
-            if (list.Count == 0)
+            List<ResPCQty> xLstChild = xLst.FindAll(p => p.xID.Length == xID.Length + 3 && p.xID.Substring(0, xID.Length) == xID);
+            if (xLstChild.Count == 0)
             {
                 return;
             }
@@ -170,50 +170,48 @@ public partial class frmRAMain : Form
             // header lands on row 1, just below the column titles on row 0.
             xRowNo++;
             xRowNo++;
-            Row items = SpShResReq.ActiveWorksheet.Rows[xRowNo];
-            items[0].Value = xT1.xID;
-            items[1].Value = Resources.xGetNameFromID(xT1.xCResID);
-            items[3].Value = xT1.xCQuantity;
-            items[4].Value = Units.xGetNameFromID(xT2.xUnitID);
-            items.Font.Color = Color.Red;
-            for (int i = 0; i < list.Count; i++)
+            Row xRow = SpShResReq.ActiveWorksheet.Rows[xRowNo];
+            xRow[0].Value = xPCResQty.xID;
+            xRow[1].Value = Resources.xGetNameFromID(xPCResQty.xCResID);
+            xRow[3].Value = xPCResQty.xCQuantity;
+            xRow[4].Value = Units.xGetNameFromID(xRes.xUnitID);
+            xRow.Font.Color = Color.Red;
+            for (int i = 0; i < xLstChild.Count; i++)
             {
-                if (!Resources.xGetByID(list[i].xCResID, out xT2))
+                if (!Resources.xGetByID(xLstChild[i].xCResID, out xRes))
                 {
                     continue;
                 }
 
                 xRowNo++;
-                items = SpShResReq.ActiveWorksheet.Rows[xRowNo];
-                items[0].Value = list[i].xID;
-                items[1].Value = xT2.xName;
-                items[2].Value = list[i].xMF;
-                items[3].Value = list[i].xCQuantity;
-                items[4].Value = Units.xGetNameFromID(xT2.xUnitID);
-                items[5].Value = xT2.xRate;
-                items[6].Value = Math.Round(xT2.xRate * list[i].xCQuantity, 2);
+                xRow = SpShResReq.ActiveWorksheet.Rows[xRowNo];
+                xRow[0].Value = xLstChild[i].xID;
+                xRow[1].Value = xRes.xName;
+                xRow[2].Value = xLstChild[i].xMF;
+                xRow[3].Value = xLstChild[i].xCQuantity;
+                xRow[4].Value = Units.xGetNameFromID(xRes.xUnitID);
                 // A child that has descendants of its own is priced through those descendants. Its
                 // rate and amount are zeroed and it is marked "***", so only leaf rows carry an
                 // amount.
-                if (xLst.Exists((ResPCQty p) =>
-                        p.xID.Length > list[i].xID.Length && p.xID.Substring(0, list[i].xID.Length) == list[i].xID))
+                if (xLst.Exists(p =>
+                        p.xID.Length > xLstChild[i].xID.Length && p.xID.Substring(0, xLstChild[i].xID.Length) == xLstChild[i].xID))
                 {
-                    items[5].Value = 0;
-                    items[6].Value = 0;
-                    items[7].Value = "***";
+                    xRow[5].Value = 0;
+                    xRow[6].Value = 0;
+                    xRow[7].Value = "***";
                 }
                 else
                 {
-                    items[5].Value = xT2.xRate;
-                    items[6].Value = Math.Round(xT2.xRate * list[i].xCQuantity, 2);
+                    xRow[5].Value = xRes.xRate;
+                    xRow[6].Value = Math.Round(xRes.xRate * xLstChild[i].xCQuantity, 2);
                 }
 
-                items.Font.Color = Color.Black;
+                xRow.Font.Color = Color.Black;
             }
 
-            for (int j = 0; j < list.Count; j++)
+            for (int j = 0; j < xLstChild.Count; j++)
             {
-                PopResReqInDetail1(list[j].xID, xLst, ref xRowNo);
+                PopResReqInDetail1(xLstChild[j].xID, xLst, ref xRowNo);
             }
         }
         catch (Exception ex)
@@ -234,48 +232,48 @@ public partial class frmRAMain : Form
 
             // Only entries flagged xLast are summed; intermediate nodes would otherwise add their
             // quantities again.
-            List<ResPCQty> xLst = xBatch.xLstPCResQty.FindAll((ResPCQty p) => p.xLast);
+            List<ResPCQty> xLst = xBatch.xLstPCResQty.FindAll(p => p.xLast);
             SpShResReq.BeginUpdate();
             SpShResReq.ActiveWorksheet.GetUsedRange().Clear();
-            List<string> list = xLst.Select((ResPCQty p) => p.xCResID).Distinct().ToList();
-            Row items = SpShResReq.ActiveWorksheet.Rows[0];
-            items.Font.Bold = true;
-            items[1].Value = "Name";
-            items[2].Value = "Quantity";
-            items[3].Value = "Unit";
-            items[4].Value = "Rate";
-            items[5].Value = "Amount";
-            int num = 0;
+            List<string> xLstResID = xLst.Select(p => p.xCResID).Distinct().ToList();
+            Row xRowHeader = SpShResReq.ActiveWorksheet.Rows[0];
+            xRowHeader.Font.Bold = true;
+            xRowHeader[1].Value = "Name";
+            xRowHeader[2].Value = "Quantity";
+            xRowHeader[3].Value = "Unit";
+            xRowHeader[4].Value = "Rate";
+            xRowHeader[5].Value = "Amount";
+            int xRowNo = 0;
             // Walks the resource hierarchy three levels deep, so summary rows follow the resource
             // tree order. Only resources that occur in the batch get a row.
-            List<Resource> list2 = Resources.xGetList3();
-            for (int i = 0; i < list2.Count; i++)
+            List<Resource> xLst3 = Resources.xGetList3();
+            for (int i = 0; i < xLst3.Count; i++)
             {
-                List<Resource> list3 = Resources.xGetList6(list2[i].xID);
-                for (int j = 0; j < list3.Count; j++)
+                List<Resource> xLst6 = Resources.xGetList6(xLst3[i].xID);
+                for (int j = 0; j < xLst6.Count; j++)
                 {
-                    List<Resource> list4 = Resources.xGetList9(list3[j].xID);
-                    for (int k = 0; k < list4.Count; k++)
+                    List<Resource> xLst9 = Resources.xGetList9(xLst6[j].xID);
+                    for (int k = 0; k < xLst9.Count; k++)
                     {
-                        if (!list.Contains(list4[k].xID))
+                        if (!xLstResID.Contains(xLst9[k].xID))
                         {
                             continue;
                         }
 
-                        Resource xT = list4[k];
-                        num++;
-                        Row items2 = SpShResReq.ActiveWorksheet.Rows[num];
-                        items2[0].Value = xT.xID;
-                        items2[1].Value = xT.xName;
+                        Resource xRes = xLst9[k];
+                        xRowNo++;
+                        Row xRow = SpShResReq.ActiveWorksheet.Rows[xRowNo];
+                        xRow[0].Value = xRes.xID;
+                        xRow[1].Value = xRes.xName;
                         // One resource can appear under several parents; its quantities are summed
                         // into a single row.
-                        double num2 = xLst.FindAll((ResPCQty p) => p.xCResID == xT.xID).Select((ResPCQty p) => p.xCQuantity).Sum();
-                        items2[2].Value = num2;
-                        items2[3].Value = Units.xGetByID(xT.xUnitID).xName;
-                        double num3 = ResRates.xGetResRate(xT.xID);
-                        items2[4].Value = num3;
+                        double xQty = xLst.FindAll(p => p.xCResID == xRes.xID).Select(p => p.xCQuantity).Sum();
+                        xRow[2].Value = xQty;
+                        xRow[3].Value = Units.xGetByID(xRes.xUnitID).xName;
+                        double xRate = ResRates.xGetResRate(xRes.xID);
+                        xRow[4].Value = xRate;
                         // Unlike the detail view, this amount is not rounded.
-                        items2[5].Value = num3 * num2;
+                        xRow[5].Value = xRate * xQty;
                     }
                 }
             }
@@ -302,10 +300,9 @@ public partial class frmRAMain : Form
     {
         try
         {
-            TreeNode node = e.Node;
-            foreach (TreeNode node2 in node.Nodes)
+            foreach (TreeNode xNode in e.Node.Nodes)
             {
-                node2.Checked = node.Checked;
+                xNode.Checked = e.Node.Checked;
             }
         }
         catch
@@ -322,7 +319,7 @@ public partial class frmRAMain : Form
                 return;
             }
 
-            string text = TVProdBatches.SelectedNode.Name;
+            string xBatchID = TVProdBatches.SelectedNode.Name;
             // Only third-level resource nodes can be added to a batch; groups and subgroups are
             // ignored.
             if (TVProduction.SelectedNode == null || TVProduction.SelectedNode.Level != 2)
@@ -330,8 +327,8 @@ public partial class frmRAMain : Form
                 return;
             }
 
-            Productions.AddRes(text, TVProduction.SelectedNode.Name, txtProdQty.Text);
-            Productions.xPopSpSh(text, SpShProduction, TVProduction.SelectedNode.Name);
+            Productions.AddRes(xBatchID, TVProduction.SelectedNode.Name, txtProdQty.Text);
+            Productions.xPopSpSh(xBatchID, SpShProduction, TVProduction.SelectedNode.Name);
         }
         catch
         {
@@ -580,8 +577,8 @@ public partial class frmRAMain : Form
 
             // The copy's key is returned so the rebuilt tree selects the new batch instead of the
             // source.
-            string xLinkXID = Productions.CopyBatch(BaseVar.Misc.InputName, TVProdBatches.SelectedNode.Name);
-            Productions.xPopTV(TVProdBatches, xLinkXID);
+            string xSelectTag = Productions.CopyBatch(BaseVar.Misc.InputName, TVProdBatches.SelectedNode.Name);
+            Productions.xPopTV(TVProdBatches, xSelectTag);
         }
         catch
         {
@@ -599,20 +596,20 @@ public partial class frmRAMain : Form
 
             // The name is captured before deletion because the tree is rebuilt. Its first three
             // characters identify the parent group, which is selected afterwards.
-            string xNewselectTag = TVProdBatches.SelectedNode.Name;
-            string Text = "Selected Batch Will Be Deleted";
-            string RetVal = "Delete";
-            frmRASel_Confirmation xConfirm = new(Text, out RetVal);
+            string xBatchID = TVProdBatches.SelectedNode.Name;
+            string xText = "Selected Batch Will Be Deleted";
+            string xRetVal = "Delete";
+            frmRASel_Confirmation xConfirm = new(xText, out xRetVal);
             xConfirm.ShowDialog();
             xConfirm.Dispose();
-            if (RetVal != BaseVar.PTMSelConfirmation)
+            if (xRetVal != BaseVar.PTMSelConfirmation)
             {
                 return;
             }
 
             Productions.DeleteBatch(TVProdBatches.SelectedNode.Name);
             Productions.xPopTV(TVProdBatches, "");
-            BaseFunctions.SelectNode(TVProdBatches, xNewselectTag.Substring(0, 3), true);
+            BaseFunctions.SelectNode(TVProdBatches, xBatchID.Substring(0, 3), true);
         }
         catch
         {
@@ -737,7 +734,7 @@ public partial class frmRAMain : Form
                 return;
             }
 
-            string openFileName = mOpenFile.FileName;
+            string xFileName = mOpenFile.FileName;
             // The wait cursor is set before the prompt; answering No still restores it in the
             // finally block.
             Cursor = Cursors.WaitCursor;
@@ -747,7 +744,7 @@ public partial class frmRAMain : Form
                 return;
             }
 
-            Units.xReadFromFile(openFileName);
+            Units.xReadFromFile(xFileName);
             Units.xPopTV(TVUnitUnit);
         }
         catch
@@ -783,7 +780,7 @@ public partial class frmRAMain : Form
                 return;
             }
 
-            string openFileName = mOpenFile.FileName;
+            string xFileName = mOpenFile.FileName;
             Cursor = Cursors.WaitCursor;
             if (MessageBox.Show("All Data Will Be Deleted, Are You Sure?", "Read File", MessageBoxButtons.YesNo) ==
                 DialogResult.No)
@@ -791,7 +788,7 @@ public partial class frmRAMain : Form
                 return;
             }
 
-            Resources.ReadFile(openFileName);
+            Resources.ReadFile(xFileName);
             Resources.xPopTV(TVResource);
         }
         catch
@@ -816,8 +813,8 @@ public partial class frmRAMain : Form
             // The first three characters give the group ID, so any node under the group writes the
             // whole group.
             string xID = TVResource.SelectedNode.Name.Substring(0, 3);
-            string nameFromID = Resources.xGetNameFromID(xID);
-            Resources.IWriteToFile(BaseVar.DataFolderName + "\\Res_" + nameFromID + ".CSV", xID, true);
+            string xName = Resources.xGetNameFromID(xID);
+            Resources.IWriteToFile(BaseVar.DataFolderName + "\\Res_" + xName + ".CSV", xID, true);
         }
         catch
         {
@@ -848,28 +845,28 @@ public partial class frmRAMain : Form
     {
         try
         {
-            Cell activeCell = SpScComp.ActiveCell;
-            if (activeCell == null)
+            Cell xCell = SpScComp.ActiveCell;
+            if (xCell == null)
             {
                 return;
             }
 
-            CellRange items = SpScComp.ActiveWorksheet.Rows[activeCell.RowIndex];
-            string text = items[1].Value.ToString();
+            CellRange xRow = SpScComp.ActiveWorksheet.Rows[xCell.RowIndex];
+            string xResID = xRow[1].Value.ToString();
             // Only rows whose column 1 holds a nine-character ID, a third-level resource, can be
             // navigated.
-            if (text.Length != 9)
+            if (xResID.Length != 9)
             {
                 return;
             }
 
             Resource xRes = new();
-            if (!Resources.xGetByID(text, out xRes))
+            if (!Resources.xGetByID(xResID, out xRes))
             {
                 return;
             }
 
-            if (activeCell.ColumnIndex == 6)
+            if (xCell.ColumnIndex == 6)
             {
                 TVCompCRes.CollapseAll();
                 TVCompCRes.SelectedNode = null;
@@ -878,21 +875,20 @@ public partial class frmRAMain : Form
                 // split into its 3-, 6- and 9-character prefixes to reach the group, subgroup and
                 // leaf nodes. The sheet is cleared first because selecting the node repopulates
                 // it.
-                TreeNode selectedNode = TVCompPRes.Nodes[text.Substring(0, 3)].Nodes[text.Substring(0, 6)].Nodes[text];
-                TVCompPRes.SelectedNode = selectedNode;
+                TVCompPRes.SelectedNode = TVCompPRes.Nodes[xResID.Substring(0, 3)].Nodes[xResID.Substring(0, 6)].Nodes[xResID];
             }
             else
             {
                 // Any other column copies the quantity into the edit box. It selects the resource
                 // in the child tree only when column 5 has a value, otherwise it just collapses
                 // that tree.
-                txtCompQty.Text = items[4].Value.ToString();
-                TreeNode treeNode =
-                    TVCompCRes.Nodes[text.Substring(0, 3)].Nodes[text.Substring(0, 6)].Nodes[text];
+                txtCompQty.Text = xRow[4].Value.ToString();
+                TreeNode xNode =
+                    TVCompCRes.Nodes[xResID.Substring(0, 3)].Nodes[xResID.Substring(0, 6)].Nodes[xResID];
 
-                if (!items[5].Value.IsEmpty)
+                if (!xRow[5].Value.IsEmpty)
                 {
-                    TVCompCRes.SelectedNode = treeNode;
+                    TVCompCRes.SelectedNode = xNode;
                     return;
                 }
 
