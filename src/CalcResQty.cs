@@ -8,28 +8,28 @@ public class CalcResQty
     {
         try
         {
-            Production production = new();
-            if (!Productions.xGet(xID6, out production))
+            Production xBatch = new();
+            if (!Productions.xGet(xID6, out xBatch))
             {
                 return new List<ResPCQty>();
             }
 
-            List<CQBClasses.ResQty> xLstSrc = production.xLstResQty.OrderBy(p => p.xSeqNo).ToList();
-            List<CQBClasses.ResPCQty> xLstDest = new();
+            List<ResQty> xLstSrc = xBatch.xLstResQty.OrderBy(p => p.xSeqNo).ToList();
+            List<ResPCQty> xLstDest = new();
             // Top-level IDs run from 101; each level below appends three digits, so 101's children
             // are 101101, 101102.
             int j = 100;
-            foreach (CQBClasses.ResQty ResQty in xLstSrc)
+            foreach (ResQty xResQty in xLstSrc)
             {
                 j++;
-                xLstDest.Add(new CQBClasses.ResPCQty(j.ToString(), "-", 0, ResQty.xResID,
-                    ResQty.xQuantity, 1));
+                xLstDest.Add(new ResPCQty(j.ToString(), "-", 0, xResQty.xResID,
+                    xResQty.xQuantity, 1));
             }
 
             if (!xRecursive(ref xLstDest)) { return new List<ResPCQty>(); }
-            production.xLstPCResQty = xLstDest;
+            xBatch.xLstPCResQty = xLstDest;
             Productions.xSerialize();
-            return production.xLstPCResQty;
+            return xBatch.xLstPCResQty;
         }
         catch
         {
@@ -43,31 +43,30 @@ public class CalcResQty
         {
             // Only rows not yet expanded are taken; rows added in this pass wait for the next
             // call.
-            List<ResPCQty> resPcQties = xLstResQ.FindAll(p => !p.xCalculated);
+            List<ResPCQty> xLstPending = xLstResQ.FindAll(p => !p.xCalculated);
 
-            for (int i = 0; i < resPcQties.Count; i++)
+            for (int i = 0; i < xLstPending.Count; i++)
             {
-                ResComposition resComposition =
-                    ResCompositions.xGetList().Find(p => p.xPResID == resPcQties[i].xCResID);
-                resPcQties[i].xCalculated = true;
-                if (resComposition == null)
+                ResComposition xRC =
+                    ResCompositions.xGetList().Find(p => p.xPResID == xLstPending[i].xCResID);
+                xLstPending[i].xCalculated = true;
+                if (xRC == null)
                 {
                     // A resource with no composition is a leaf.
-                    resPcQties[i].xLast = true;
+                    xLstPending[i].xLast = true;
                     continue;
                 }
 
-                resPcQties[i].xLast = false;
-                List<CQBClasses.ResQty> lstResQty = resComposition.xLstResQty;
-                for (int j = 0; j < lstResQty.Count; j++)
+                xLstPending[i].xLast = false;
+                List<ResQty> xLstChild = xRC.xLstResQty;
+                for (int j = 0; j < xLstChild.Count; j++)
                 {
-                    string newId = GetNewID(resPcQties[i].xID, xLstResQ);
-                    double num = 0;
+                    string xNewID = GetNewID(xLstPending[i].xID, xLstResQ);
                     // The quantity is cumulative: a parent needing 2 units, with 3 per unit, gives
                     // 6.
-                    num = resPcQties[i].xCQuantity * lstResQty[j].xQuantity;
-                    xLstResQ.Add(new ResPCQty(newId, resComposition.xPResID, resPcQties[i].xCQuantity,
-                        lstResQty[j].xResID, num, lstResQty[j].xQuantity));
+                    double xCQuantity = xLstPending[i].xCQuantity * xLstChild[j].xQuantity;
+                    xLstResQ.Add(new ResPCQty(xNewID, xRC.xPResID, xLstPending[i].xCQuantity,
+                        xLstChild[j].xResID, xCQuantity, xLstChild[j].xQuantity));
                 }
             }
 
@@ -85,15 +84,15 @@ public class CalcResQty
     {
         try
         {
-            List<ResPCQty> list = xLstResQ.FindAll(p => p.xID.Length > PID.Length && (p.xID.Substring(0, PID.Length) == PID));
-            if (list.Count == 0)
+            List<ResPCQty> xLstChild = xLstResQ.FindAll(p => p.xID.Length > PID.Length && (p.xID.Substring(0, PID.Length) == PID));
+            if (xLstChild.Count == 0)
             {
                 return PID + "101";
             }
 
             // The next ID is one above the highest existing child, e.g. 101102 gives 101103. Only
             // the child's own three digits are counted, so deep IDs need no 64-bit number.
-            return PID + (list.Select(p => Convert.ToInt32(p.xID.Substring(PID.Length))).Max() + 1).ToString();
+            return PID + (xLstChild.Select(p => Convert.ToInt32(p.xID.Substring(PID.Length))).Max() + 1).ToString();
         }
         catch
         {
