@@ -141,7 +141,7 @@ namespace DaldaDex
 
                 if (xLst.Count > 0) { xID6 = (Convert.ToInt32(xLst.Select(p => p.xID).OrderBy(p => p).Last()) + 1).ToString(); }
 
-                P = new Production(xID6.ToString(), xName.Trim(), "-", new List<ResQty>());
+                P = new Production(xID6, xName.Trim(), "-", new List<ResQty>());
 
                 mLst.Add(P);
                 xSerialize();
@@ -169,7 +169,7 @@ namespace DaldaDex
 
                 // The copy gets a new list of new lines, so changing or removing lines in either
                 // batch leaves the other unchanged.
-                P = new Production(xID6.ToString(), xNewName.Trim(), "-", xRef.xLstResQty.Select(p => new ResQty(p)).ToList());
+                P = new Production(xID6, xNewName.Trim(), "-", xRef.xLstResQty.Select(p => new ResQty(p)).ToList());
 
                 mLst.Add(P);
                 xSerialize();
@@ -290,7 +290,7 @@ namespace DaldaDex
 
                 // This is a sorted copy. The stored list keeps its order; only the xSeqNo values
                 // of its items are swapped.
-                xLst = xLst.OrderBy(p => Convert.ToInt32(p.xSeqNo)).ToList();
+                xLst = xLst.OrderBy(p => p.xSeqNo).ToList();
 
                 // For a move down, reversing makes index i-1 the next-higher sequence number.
                 if (!MoveUp) { xLst.Reverse(); }

@@ -37,7 +37,7 @@ namespace DaldaDex {
                 if (mCounter > 99) { return 0; }
 
                 double tRate = 0;
-                CQBClasses.Resource tResource = new Resource();
+                Resource tResource = new Resource();
                 // An unknown ID contributes 0.
                 if (!Resources.xGetByID(xResID, out tResource)) { return 0; }
 
@@ -50,8 +50,7 @@ namespace DaldaDex {
                 // × 40 = 40.
                 for (int i = 0; i < lst.Count; i++)
                 {
-                    double tRate2 = xxGetResRate(lst[i].xResID);
-                    tRate += lst[i].xQuantity * tRate2;
+                    tRate += lst[i].xQuantity * xxGetResRate(lst[i].xResID);
                 }
                 return tRate;
             }
@@ -106,7 +105,7 @@ namespace DaldaDex {
                             tRowP[1].Value = tLstResource[i].xName;
                             tRowP[2].Value = Units.xGetNameFromID(tLstResource[i].xUnitID);
                             tRowP[3].Value = tLstResource[i].xRate;
-                            tWS.Rows[tRow]["A:D"].Fill.BackgroundColor = System.Drawing.Color.LightGray;
+                            tWS.Rows[tRow]["A:D"].Fill.BackgroundColor = Color.LightGray;
                             tPobj = true;
                         }
 
@@ -121,7 +120,7 @@ namespace DaldaDex {
             }
             catch (Exception ex)
             {
-                System.Windows.Forms.MessageBox.Show(ex.Message);
+                MessageBox.Show(ex.Message);
             }
             finally
             {
@@ -172,7 +171,7 @@ namespace DaldaDex {
             }
             catch (Exception ex)
             {
-                System.Windows.Forms.MessageBox.Show(ex.Message);
+                MessageBox.Show(ex.Message);
             }
             finally
             {

@@ -826,7 +826,6 @@ namespace DaldaDex
                 int xRowCount = xWS.GetUsedRange().BottomRowIndex;
                 Row xRow;
                 string xID;
-                string xID6;
                 string xName;
                 string xCode;
                 string xUnit;
@@ -1319,7 +1318,7 @@ namespace DaldaDex
                 mLst[xI].xName = xName;
                 mLst[xI].xDescription = xDescription;
                 mLst[xI].xUnitID = xUnitID;
-                mLst[xI].xRate = Math.Round(Convert.ToDouble(xRate), 2);
+                mLst[xI].xRate = Math.Round(xRate, 2);
                 xSerialize();
             }
             catch { }
@@ -1415,7 +1414,7 @@ namespace DaldaDex
 
                 xLst = mLst.FindAll(p => p.xID.Length == 12 && p.xID.Substring(0, 9) == xID.Substring(0, 9));
                 if (xLst.Count < 2) { return; }
-                xLst = xLst.OrderBy(p => Convert.ToInt32(p.xSeqNo)).ToList();
+                xLst = xLst.OrderBy(p => p.xSeqNo).ToList();
                 if (xLst.Count() != xLst.Select(p => p.xSeqNo).Distinct().Count())
                 {
                     for (int i = 0; i < xLst.Count; i++)
@@ -1470,7 +1469,7 @@ namespace DaldaDex
 
                 xLst = mLst.FindAll(p => p.xID.Length == 9 && p.xID.Substring(0, 6) == xID.Substring(0, 6));
                 if (xLst.Count < 2) { return; }
-                xLst = xLst.OrderBy(p => Convert.ToInt32(p.xSeqNo)).ToList();
+                xLst = xLst.OrderBy(p => p.xSeqNo).ToList();
                 // With duplicate SeqNos a swap could leave the order unchanged, so siblings are
                 // first renumbered 0..n-1 in their current order. Example: 5, 5, 8 becomes 0, 1,
                 // 2.
@@ -1532,7 +1531,7 @@ namespace DaldaDex
 
                 xLst = mLst.FindAll(p => p.xID.Length == 6 && p.xID.Substring(0, 3) == xID.Substring(0, 3));
                 if (xLst.Count < 2) { return; }
-                xLst = xLst.OrderBy(p => Convert.ToInt32(p.xSeqNo)).ToList();
+                xLst = xLst.OrderBy(p => p.xSeqNo).ToList();
                 if (xLst.Count() != xLst.Select(p => p.xSeqNo).Distinct().Count())
                 {
                     for (int i = 0; i < xLst.Count; i++)
@@ -1586,7 +1585,7 @@ namespace DaldaDex
                     for (int x = 0; x < xLst6.Count; x++)
                     {
                         // Items restart at 100 within each subgroup, e.g. 100, 101, 102.
-                        xLst6[x].xSeqNo = Convert.ToInt32(x + 100);
+                        xLst6[x].xSeqNo = x + 100;
                     }
                 }
 

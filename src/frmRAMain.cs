@@ -1006,7 +1006,7 @@ namespace DaldaDex
                     return;
                 }
 
-                string xID0 = "0", xID6 = "000000", xID3 = "0";
+                string xID6 = "000000", xID3 = "0";
 
                 if (TVResRate.SelectedNode.Level == 0)
                 {
