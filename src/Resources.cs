@@ -1994,7 +1994,7 @@ namespace DaldaDex
                     double xRte = 0;
                     if (!double.TryParse(xRate, out xRte)) { xError = "InValid Rate"; return false; }
 
-                    if (!Units.xIsUnitNameExits(xUnit))
+                    if (!Units.xIsUnitNameExists(xUnit))
                     {
                         xError = "Invalid Unit : " + xUnit;
                         return false;

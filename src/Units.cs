@@ -491,11 +491,11 @@ namespace DaldaDex
                 // and description, and each category directly above its units. The ID column is
                 // hidden but still read on save.
                 int xRow = 0;
-                Row xRow3 = xWSht.Rows[xRow];
-                xRow3.Font.Bold = true;
-                xRow3[0].Value = "xID";
-                xRow3[1].Value = "Name";
-                xRow3[2].Value = "Description";
+                Row xRowHeader = xWSht.Rows[xRow];
+                xRowHeader.Font.Bold = true;
+                xRowHeader[0].Value = "xID";
+                xRowHeader[1].Value = "Name";
+                xRowHeader[2].Value = "Description";
                 for (int xRow03 = 0; xRow03 < xLst3.Count; xRow03++)
                 {
                     xRow++;
@@ -638,7 +638,7 @@ namespace DaldaDex
             }
             catch { return false; }
         }
-        public static bool xIsUnitNameExits(string xName)
+        public static bool xIsUnitNameExists(string xName)
         {
             return mLst.Exists(p => p.xName.ToLower() == xName.ToLower());
         }

@@ -662,8 +662,8 @@ namespace DaldaDex
 
                 // The sheet is rebuilt for mResID9, which TVCompPRes_AfterSelect sets, using the
                 // child node's name as the second key.
-                string xID3 = TVCompCRes.SelectedNode.Name;
-                ResCompositions.xPopSPSH_ID9_Comp(SpScComp.Document, mResID9, xID3);
+                string xCResID = TVCompCRes.SelectedNode.Name;
+                ResCompositions.xPopSPSH_ID9_Comp(SpScComp.Document, mResID9, xCResID);
 
             }
             catch
@@ -687,8 +687,8 @@ namespace DaldaDex
                 SpScComp.CloseCellEditor(CellEditorEnterValueMode.Default);
                 if (!ResCompositions.xUpDate(TVCompPRes, TVCompCRes, txtCompQty)) { return; }
 
-                string xID3 = TVCompCRes.SelectedNode.Name;
-                ResCompositions.xPopSPSH_ID9_Comp(SpScComp.Document, mResID9, xID3);
+                string xCResID = TVCompCRes.SelectedNode.Name;
+                ResCompositions.xPopSPSH_ID9_Comp(SpScComp.Document, mResID9, xCResID);
 
             }
             catch
@@ -724,16 +724,16 @@ namespace DaldaDex
             this.Cursor = Cursors.WaitCursor;
             try
             {
-                // The active row identifies the entry to move: column 0 holds the child resource
-                // and column 1 holds its quantity. Both are passed as text.
+                // The active row identifies the entry to move: column 0 holds the parent resource
+                // and column 1 the child resource. Both are passed as text.
                 int xRow = SpScComp.ActiveCell.RowIndex;
 
                 Row xR = SpScComp.ActiveWorksheet.Rows[xRow];
 
-                var xCRes = xR[0].Value.ToString();
-                var xQty = xR[1].Value.ToString();
+                var xPResID = xR[0].Value.ToString();
+                var xCResID = xR[1].Value.ToString();
 
-                ResCompositions.xUpOrDown(xCRes, xQty, SpScComp.Document, true);
+                ResCompositions.xUpOrDown(xPResID, xCResID, SpScComp.Document, true);
 
             }
             catch
@@ -755,10 +755,10 @@ namespace DaldaDex
 
                 Row xR = SpScComp.ActiveWorksheet.Rows[xRow];
 
-                var xCRes = xR[0].Value.ToString();
-                var xQty = xR[1].Value.ToString();
+                var xPResID = xR[0].Value.ToString();
+                var xCResID = xR[1].Value.ToString();
 
-                ResCompositions.xUpOrDown(xCRes, xQty, SpScComp.Document, false);
+                ResCompositions.xUpOrDown(xPResID, xCResID, SpScComp.Document, false);
 
             }
             catch
